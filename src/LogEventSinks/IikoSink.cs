@@ -21,9 +21,9 @@ namespace Plugin.LogEventSinks
         {
             var message = logEvent.RenderMessage(_formatProvider);
 
-            // Only Error maps to Error and only Information to Info; Verbose, Debug, Warning and
-            // Fatal are all written as Warn.
-            if (logEvent.Level == LogEventLevel.Error)
+            // Error and Fatal map to Error and Information to Info; Verbose, Debug and Warning are
+            // all written as Warn.
+            if (logEvent.Level >= LogEventLevel.Error)
             {
                 if (logEvent.Exception != null)
                     PluginContext.Log.Error(message, logEvent.Exception);
