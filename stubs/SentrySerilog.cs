@@ -31,7 +31,6 @@ namespace Sentry.Serilog
             var message = logEvent.RenderMessage();
 
             // Sentry's levels run in Serilog's order from Debug up, one and two steps below it.
-
             if (logEvent.Level >= _options.MinimumEventLevel)
                 SentrySdk.CaptureEvent(new SentryEvent(logEvent.Exception) { Message = message, Level = (SentryLevel)Math.Max(0, (int)logEvent.Level - 1) });
 
