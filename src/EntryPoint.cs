@@ -124,7 +124,7 @@ namespace Plugin
             // Flushes buffered HTTP and error-tracking events before the plugin unloads.
             Log.CloseAndFlush();
 
-            PluginContext.Log.Info($"Plugin stopped.");
+            PluginContext.Log.Info("Plugin stopped.");
         }
     }
 }
